@@ -124,8 +124,12 @@ namespace LibUsbDotNet
 			}
 			ForEachDevice(context, (device, descriptor) =>
 			{
+				if (!match(libusb_get_bus_number(device), libusb_get_device_address(device), descriptor) || libusb_open(device, out handle) != 0)
+				{
+					return false;
+				}
 				serialNumberIndex = descriptor.iSerialNumber;
-				return match(libusb_get_bus_number(device), libusb_get_device_address(device), descriptor) && libusb_open(device, out handle) == 0;
+				return true;
 			});
 			if (handle == IntPtr.Zero)
 			{
