@@ -271,7 +271,7 @@ namespace EvriRex
 
         //---------------------------------------------------------
 
-        private String ChceckI2CDeviceDescription(byte address)
+        private String CheckI2CDeviceDescription(byte address)
         {
             string result = "";
 
@@ -399,7 +399,7 @@ namespace EvriRex
                             listViewI2CDevices.Items.Add((i + 1).ToString());
                             listViewI2CDevices.Items[i].SubItems.Add("0x" + b.ToString("X2") + " (" + b.ToString() + ")");
                             listViewI2CDevices.Items[i].SubItems.Add("0x" + (b << 1).ToString("X2") + " (" + (b << 1).ToString() + ")");
-                            listViewI2CDevices.Items[i].SubItems.Add(ChceckI2CDeviceDescription(b));
+                            listViewI2CDevices.Items[i].SubItems.Add(CheckI2CDeviceDescription(b));
                         }
                         labelProgress.Text = "0x" + b.ToString("X2");
                         // Keeps the form painting during the scan. Scan and the speed track bar

@@ -171,7 +171,7 @@ raise SystemExit(1)
 			FieldInfo list = typeof(MainForm).GetField("listNew", BindingFlags.Instance | BindingFlags.NonPublic);
 			list.SetValue(form, Activator.CreateInstance(list.FieldType));
 			Func<bool> read = () => (bool) typeof(MainForm).GetMethod("readI2CDeviceDescriptionFile", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
-			Func<byte, string> describe = address => (string) typeof(MainForm).GetMethod("ChceckI2CDeviceDescription", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { address });
+			Func<byte, string> describe = address => (string) typeof(MainForm).GetMethod("CheckI2CDeviceDescription", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { address });
 			FieldInfo loaded = typeof(MainForm).GetField("I2CDescriptionInfo", BindingFlags.Instance | BindingFlags.NonPublic);
 			string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			Directory.CreateDirectory(folder);
