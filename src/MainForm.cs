@@ -280,7 +280,7 @@ namespace EvriRex
                 // Find returns the first line with this address. If there is none, it returns a
                 // default struct, so Description is null. An empty string comes back only when no
                 // table was loaded.
-                I2CDeviceDescription description = listNew.Find(x => x.Address == address);
+                I2CDeviceDescription description = listI2CDeviceDescriptions.Find(x => x.Address == address);
                 result = description.Description;
             }
 
@@ -289,7 +289,7 @@ namespace EvriRex
 
         //---------------------------------------------------------
 
-        List<I2CDeviceDescription> listNew = new List<I2CDeviceDescription>();
+        List<I2CDeviceDescription> listI2CDeviceDescriptions = new List<I2CDeviceDescription>();
 
         private bool readI2CDeviceDescriptionFile()
         {
@@ -310,7 +310,7 @@ namespace EvriRex
                             // or has bad hex is skipped. A missing file leaves result false.
                             description.Address = Convert.ToByte(line.Substring(0, 2), 16);
                             description.Description = line.Substring(3);
-                            listNew.Add(description);
+                            listI2CDeviceDescriptions.Add(description);
                             result = true;
                         }
                         catch

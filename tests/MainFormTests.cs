@@ -168,7 +168,7 @@ raise SystemExit(1)
 		public void DescriptionTableRules()
 		{
 			MainForm form = (MainForm) FormatterServices.GetUninitializedObject(typeof(MainForm));
-			FieldInfo list = typeof(MainForm).GetField("listNew", BindingFlags.Instance | BindingFlags.NonPublic);
+			FieldInfo list = typeof(MainForm).GetField("listI2CDeviceDescriptions", BindingFlags.Instance | BindingFlags.NonPublic);
 			list.SetValue(form, Activator.CreateInstance(list.FieldType));
 			Func<bool> read = () => (bool) typeof(MainForm).GetMethod("readI2CDeviceDescriptionFile", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
 			Func<byte, string> describe = address => (string) typeof(MainForm).GetMethod("CheckI2CDeviceDescription", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { address });
