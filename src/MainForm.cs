@@ -126,7 +126,6 @@ namespace EvriRex
                     }
                 }
                 catch { }
-                ;
             }
 
             UsbDevice.Exit();
