@@ -378,15 +378,13 @@ namespace EvriRex
             {
                 if (i2cSetSCL((short) trackBarI2CSpeed.Value) == true)
                 {
-                    // These literals must stay within the progress bar's Minimum/Maximum
-                    // (0x08/0x77), or setting Value throws.
-                    progressBarScan.Value = 0x08;
+                    progressBarScan.Value = I2C_7BIT_ADDRESS_MIN;
                     progressBarScan.Visible = true;
-                    labelProgress.Text = "0x" + (0x08).ToString("X2");
+                    labelProgress.Text = "0x" + I2C_7BIT_ADDRESS_MIN.ToString("X2");
                     labelProgress.Visible = true;
 
-                    // The upper bound 0x77 keeps the byte counter from wrapping.
-                    for (byte b = 0x08; b <= 0x77; b = (byte) (b + 1))
+                    // The upper bound I2C_7BIT_ADDRESS_MAX keeps the byte counter from wrapping.
+                    for (byte b = I2C_7BIT_ADDRESS_MIN; b <= I2C_7BIT_ADDRESS_MAX; b++)
                     {
                         SetProgressNoAnimation(progressBarScan, b);
 
